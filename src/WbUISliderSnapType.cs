@@ -1,0 +1,10 @@
+/// <summary>
+/// How a slider snaps to values; NoSnap turns snapping off.
+/// </summary>
+public enum WbUISliderSnapType
+{
+    SnapToDefaultValue,
+    SnapToMultipleValues,
+    SnapOnlyNearDefaultValue,
+    NoSnap
+}
