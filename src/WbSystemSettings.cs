@@ -33,8 +33,7 @@ public class WbSystemSettings {
         AndroidUtil androidUtil = new AndroidUtil();
 		// The device locale is needed only as a fallback when no supported language matches
 		// Application.systemLanguage.
-		string newGameLanguage = androidUtil.GetSystemLanguage();
-		languageLocale = newGameLanguage;
+		languageLocale = androidUtil.GetSystemLanguage();
         // The language is chosen before the platform fields are reset, so it does not depend on
         // wbPlatform.
         setSystemLanguage();

@@ -27,8 +27,7 @@ public class WbTextManager {
             // Busy-waits on the main thread until the file is loaded or fails; on failure the
             // bytes are read anyway.
             while(!www.isDone && www.error == null) {}
-            MemoryStream tmpMS = new MemoryStream(www.bytes);
-            streamReader = new StreamReader(tmpMS);
+            streamReader = new StreamReader(new MemoryStream(www.bytes));
         }
         else {
             streamReader = new StreamReader(WbSystemSettings.getLocalisationPath() + LANGUAGE_FILENAME);
