@@ -165,8 +165,8 @@ public class WbSystemSettings {
         }
         // The preference holds "automatic" or a language code; "automatic" is also the default
         // when no value is saved.
-        string savedText = PlayerPrefs.GetString("cs2014_language", "automatic");
-        if(savedText.Equals("automatic")) {
+        string savedLanguage = PlayerPrefs.GetString("cs2014_language", "automatic");
+        if(savedLanguage.Equals("automatic")) {
             if(Application.systemLanguage == SystemLanguage.German) {
                 systemLanguage = SystemLanguage.German;
                 WbTextManager.currentLanguage = "de";
@@ -252,44 +252,44 @@ public class WbSystemSettings {
                 systemLanguage = SystemLanguage.English;
             }
         }
-        else if(savedText.Equals("de")) {
+        else if(savedLanguage.Equals("de")) {
             systemLanguage = SystemLanguage.German;
-            WbTextManager.currentLanguage = savedText;
+            WbTextManager.currentLanguage = savedLanguage;
         }
-        else if(savedText.Equals("fr")) {
+        else if(savedLanguage.Equals("fr")) {
             systemLanguage = SystemLanguage.French;
-            WbTextManager.currentLanguage = savedText;
+            WbTextManager.currentLanguage = savedLanguage;
         }
-        else if(savedText.Equals("es")) {
+        else if(savedLanguage.Equals("es")) {
             systemLanguage = SystemLanguage.Spanish;
-            WbTextManager.currentLanguage = savedText;
+            WbTextManager.currentLanguage = savedLanguage;
         }
-        else if(savedText.Equals("pt")) {
+        else if(savedLanguage.Equals("pt")) {
             systemLanguage = SystemLanguage.Portuguese;
-            WbTextManager.currentLanguage = savedText;
+            WbTextManager.currentLanguage = savedLanguage;
         }
-        else if(savedText.Equals("us")) {
+        else if(savedLanguage.Equals("us")) {
             systemLanguage = SystemLanguage.English;
-            WbTextManager.currentLanguage = savedText;
+            WbTextManager.currentLanguage = savedLanguage;
         }
-        else if(savedText.Equals("cn")) {
+        else if(savedLanguage.Equals("cn")) {
             systemLanguage = SystemLanguage.Chinese;
-            WbTextManager.currentLanguage = savedText;
+            WbTextManager.currentLanguage = savedLanguage;
             WbTextManager.specialLanguage = true;
         }
-        else if(savedText.Equals("ru")) {
+        else if(savedLanguage.Equals("ru")) {
             systemLanguage = SystemLanguage.Russian;
-            WbTextManager.currentLanguage = savedText;
+            WbTextManager.currentLanguage = savedLanguage;
             WbTextManager.specialLanguage = true;
         }
-        else if(savedText.Equals("kr")) {
+        else if(savedLanguage.Equals("kr")) {
             systemLanguage = SystemLanguage.Korean;
-            WbTextManager.currentLanguage = savedText;
+            WbTextManager.currentLanguage = savedLanguage;
             WbTextManager.specialLanguage = true;
         }
         else {
             systemLanguage = SystemLanguage.English;
-            WbTextManager.currentLanguage = savedText;
+            WbTextManager.currentLanguage = savedLanguage;
         }
     }
 
